@@ -194,10 +194,10 @@ public class InGameGUI : MonoBehaviour
 		agent_arrive_or_not = false;
 		
 		
+		time_remain = arrayy_start_pos_script.total_time;
 		if(!arrayy_start_pos_script.is_prisonor_level)
 		{
 			timer_image.SetActive(false);
-			time_remain = arrayy_start_pos_script.total_time;
 			time_remain_text.enabled = false;
 		}
 		language_number = PlayerPrefs.GetInt("language_selected");
@@ -366,6 +366,7 @@ public class InGameGUI : MonoBehaviour
 	public void rate_us_pressed()
 	{
 		Application.OpenURL(links.rate_us_link);
+		PlayerPrefs.SetInt("rate_us_pressed",1);
 		
 		Camera.main.SendMessage("play_click_sound");
 	}
@@ -797,6 +798,7 @@ public class InGameGUI : MonoBehaviour
 	
 	public void open_fb_link()
 	{	
+		Application.OpenURL(links.fb_link);
 	}//eof open fb 
 	
 	

@@ -348,6 +348,10 @@ public class main_menu_1 : MonoBehaviour
     }
     public void remove_adds()
     {
+        if (ads_obj != null)
+        {
+            ads_obj.SendMessage("buy_remove_ads");
+        }
     }
     public GameObject languages_panel;
     bool first_time;

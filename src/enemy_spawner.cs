@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class enemy_spawner : MonoBehaviour
+{
+	public static int max_rockets;
+}//eof script

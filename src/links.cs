@@ -1,0 +1,10 @@
+using UnityEngine;
+
+//placeholder addresses
+public class links : MonoBehaviour
+{
+	public static string rate_us_link = "https://example.com/rate";
+	public static string more_games_link1 = "https://example.com/more_games";
+	public static string privacy_link = "https://example.com/privacy";
+	public static string fb_link = "https://example.com/facebook";
+}//eof script
