@@ -230,11 +230,6 @@ namespace UnityEngine
 			gameObject.SendMessage(methodName);
 		}
 
-		public void SendMessage(string methodName, object value)
-		{
-			gameObject.SendMessage(methodName, value);
-		}
-
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			gameObject.SendMessage(methodName, options);

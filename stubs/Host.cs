@@ -10,11 +10,11 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float frame_length = 0.02f;
+		internal const float frame_length = 0.02f;
 
 		// The loaded scene's objects; null until the first scene is loaded.
 		public static List<GameObject> objects;
-		public static bool building;
+		internal static bool building;
 		public static bool quit;
 
 		static readonly List<string> names = new List<string>();
