@@ -186,7 +186,7 @@ public static class Program
 		title.AddComponent<language_changer>().texts = new[] { "Play", "Jugar" };
 	}
 
-	static void game()
+	public static void game()
 	{
 		GameObject loading = common();
 		new GameObject("Player") { tag = "Player" };

@@ -135,7 +135,7 @@ public class game_starter : MonoBehaviour
         // call ads from here so that it does not effect the other works on start
         if (!once_called)
         {
-            if (read_date.dev_release)
+            if (ads_obj != null && read_date.dev_release)
             {
                 ads_obj.SendMessage("show_CB_ins_starter");
             }

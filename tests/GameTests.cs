@@ -31,6 +31,11 @@ public class GameTests : Play
 		Assert.False(gui.can_fire);
 		Host.run(0.04f);
 		Assert.True(gui.can_fire);
+
+		Host.add_scene("game_without_ads", () => { Program.game(); find("ads").tag = "Untagged"; });
+		load("game_without_ads");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, gui.Mode);
 	}
 
 	[Fact]
