@@ -164,7 +164,7 @@ public static class Program
 			locking.locked_levels[i] = hidden("locked_" + i);
 		}
 		GameObject animations = new GameObject("unlock_animations");
-		locking.unlock_animators = Enumerable.Range(0, 91).Select(i => animations.AddComponent<Animator>()).ToArray();
+		locking.unlock_animators = Enumerable.Range(0, 31).Select(i => animations.AddComponent<Animator>()).ToArray();
 
 		main_menu_1 menu = new GameObject("main_menu").AddComponent<main_menu_1>();
 		menu.level_selection_panel = panel;

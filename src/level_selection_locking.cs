@@ -23,8 +23,8 @@ public class level_selection_locking : MonoBehaviour
 			unlock_animators[i].enabled = false;
 		}
 		
-		// Throws unless there are more animators than levels_unlocked.
-		unlock_animators[levels_unlocked].enabled = true;
+		// The panel's animator at the newest unlock's place within its mission.
+		unlock_animators[levels_unlocked % mission_sel_locking.levels_in_mission].enabled = true;
 		
 		int offset = 0;
 		

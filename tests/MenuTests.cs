@@ -83,7 +83,7 @@ public class MenuTests : Play
 			press("main_menu back_of_level_selection_pressed");
 		}
 		Animator[] animators = find("level_selection_panel").GetComponent<level_selection_locking>().unlock_animators;
-		Assert.Equal(new[] { 35 }, Enumerable.Range(0, animators.Length).Where(i => animators[i].enabled));
+		Assert.Equal(new[] { 5 }, Enumerable.Range(0, animators.Length).Where(i => animators[i].enabled));
 	}
 
 	[Fact]
