@@ -247,7 +247,7 @@ public class InGameGUI : MonoBehaviour
 			return;
 		}
 		string minutes = Mathf.Floor(time_remain / 60).ToString("00");
-        string seconds = (time_remain % 60).ToString("00");
+        string seconds = Mathf.Floor(time_remain % 60).ToString("00");
 
         string formatedTime = minutes + ":" + seconds;
 		

@@ -214,7 +214,7 @@ public class GameTests : Play
 	public void G5_a_prisoner_level_runs_out_of_time_a_stealth_level_loses_on_a_shot_an_escape_spawns_once()
 	{
 		load_level(2);
-		Assert.Equal("01:30", text("time_remain_text"));
+		Assert.Equal("01:29", text("time_remain_text"));
 		Host.run(79.9f);
 		Assert.NotEqual(Color.red, find("time_remain_text").GetComponent<Text>().color);
 		Host.run(0.1f);
