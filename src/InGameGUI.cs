@@ -89,7 +89,7 @@ public class InGameGUI : MonoBehaviour
 	public GameObject loading_obj;
 	bool loading = false;
 	
-	array_start_pos arrayy_start_pos_script;
+	array_start_pos array_start_pos_script;
  
 
 	
@@ -159,7 +159,7 @@ public class InGameGUI : MonoBehaviour
 		
 		level_no = GameManager.level_no;
 		
-		arrayy_start_pos_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
+		array_start_pos_script = GameObject.FindGameObjectWithTag("env").GetComponent<array_start_pos>();
 		
 		total_level_rockets = enemy_spawner.max_rockets;
 		
@@ -194,8 +194,8 @@ public class InGameGUI : MonoBehaviour
 		agent_arrive_or_not = false;
 		
 		
-		time_remain = arrayy_start_pos_script.total_time;
-		if(!arrayy_start_pos_script.is_prisonor_level)
+		time_remain = array_start_pos_script.total_time;
+		if(!array_start_pos_script.is_prisonor_level)
 		{
 			timer_image.SetActive(false);
 			time_remain_text.enabled = false;
@@ -242,7 +242,7 @@ public class InGameGUI : MonoBehaviour
 	
 	public void update_time_gui()
 	{
-		if(is_game_ended || !arrayy_start_pos_script.is_prisonor_level)
+		if(is_game_ended || !array_start_pos_script.is_prisonor_level)
 		{
 			return;
 		}
@@ -274,7 +274,7 @@ public class InGameGUI : MonoBehaviour
 	
 	public void bullet_fired()
 	{
-		if(!arrayy_start_pos_script.is_escape_mission && !arrayy_start_pos_script.is_simple_level)
+		if(!array_start_pos_script.is_escape_mission && !array_start_pos_script.is_simple_level)
 		{
 			if(agent_arrive_or_not)
 			{
@@ -527,10 +527,10 @@ public class InGameGUI : MonoBehaviour
 			heli_destroyed = GameManager.heli_destroyed;
 			
 			
-			int soldier_prizee = UnityEngine.Random.Range(4,8);
+			int soldier_prize = UnityEngine.Random.Range(4,8);
 			
 			//claculating the  total coins
-			total_coins = (soldier_killed * soldier_prizee) + (infantry_units_killed * 5) + (heli_destroyed * 10);
+			total_coins = (soldier_killed * soldier_prize) + (infantry_units_killed * 5) + (heli_destroyed * 10);
 			
 			//adding additional 5 coins for the head shot
 			int added_coins = 5 * head_shot_count;
@@ -583,7 +583,7 @@ public class InGameGUI : MonoBehaviour
 				scrath_panel.SetActive(false);
 				level_fail_panel.SetActive(true);
 				
-				level_fail_text.text = arrayy_start_pos_script.texts_for_level_fail[language_number].ToString();
+				level_fail_text.text = array_start_pos_script.texts_for_level_fail[language_number].ToString();
 			}//eof game failed
 			
 			show_ads();

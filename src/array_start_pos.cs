@@ -24,7 +24,7 @@ public class array_start_pos : MonoBehaviour
     public string mission_text = "Type Your Text here";
     public string[] texts_for_level_fail;
 
-    int temp_var;
+    int gentle_men_spawned;
     bool yes_spawn;
 
 
@@ -55,9 +55,9 @@ public class array_start_pos : MonoBehaviour
             {
 
 
-                // Spawns one per frame until the count is reached. temp_var is never reset, so the
+                // Spawns one per frame until the count is reached. gentle_men_spawned is never reset, so the
                 // set spawns only once even if triggered again.
-                if (spwan_gentle_man_escape_mission == temp_var)
+                if (spwan_gentle_man_escape_mission == gentle_men_spawned)
                 {
                     yes_spawn = false;
 
@@ -68,9 +68,9 @@ public class array_start_pos : MonoBehaviour
 
 
                     // The array needs at least spwan_gentle_man_escape_mission entries.
-                    Instantiate(gentleman_prefab, gentle_man_pos_escape_mission[temp_var].position, Quaternion.identity);
+                    Instantiate(gentleman_prefab, gentle_man_pos_escape_mission[gentle_men_spawned].position, Quaternion.identity);
 
-                    temp_var++;
+                    gentle_men_spawned++;
                 }
 
                 
