@@ -142,7 +142,7 @@ public class InGameGUI : MonoBehaviour
 	{
 		Mode = 0;
 		player_health = 100;
-		health_bar.fillAmount = ((float)player_health) / 100f;
+		health_bar.fillAmount = player_health / 100f;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 	}
@@ -583,7 +583,7 @@ public class InGameGUI : MonoBehaviour
 				scrath_panel.SetActive(false);
 				level_fail_panel.SetActive(true);
 				
-				level_fail_text.text = array_start_pos_script.texts_for_level_fail[language_number].ToString();
+				level_fail_text.text = array_start_pos_script.texts_for_level_fail[language_number];
 			}//eof game failed
 			
 			show_ads();
@@ -611,7 +611,7 @@ public class InGameGUI : MonoBehaviour
 			player_health = 0;
 		}
 		
-		health_bar.fillAmount = ((float)player_health) / 100f;
+		health_bar.fillAmount = player_health / 100f;
 			
 		health_value_count.text = player_health.ToString();
 	}//eof hit happend
@@ -734,8 +734,7 @@ public class InGameGUI : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("share_us_propmt",1);
 		
-		Share share_script = FindObjectOfType(typeof(Share)) as Share;
-		share_script.share_game();
+		(FindObjectOfType(typeof(Share)) as Share).share_game();
 		
 		share_add_coins();
 		
@@ -746,8 +745,7 @@ public class InGameGUI : MonoBehaviour
 	
 	public void simple_share()
 	{
-		Share share_script = FindObjectOfType(typeof(Share)) as Share;
-		share_script.share_game();
+		(FindObjectOfType(typeof(Share)) as Share).share_game();
 	}//eof share game
 	
 	

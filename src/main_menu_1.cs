@@ -160,7 +160,7 @@ public class main_menu_1 : MonoBehaviour
     public void exit()
     {
 
-        rate_us_panel.gameObject.SetActive(true);
+        rate_us_panel.SetActive(true);
         Camera.main.SendMessage("Click");
     }
     public void rate_us_btn_pressed()
