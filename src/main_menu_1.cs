@@ -193,7 +193,7 @@ public class main_menu_1 : MonoBehaviour
         level_no = level_no_pressed;
         // Levels are numbered in blocks of 30 per mission, so mission 2, level button 5 gives
         // level 65.
-        level_no += mission_no * 30;
+        level_no += mission_no * mission_sel_locking.levels_in_mission;
         GameManager.level_no = level_no;
         
         level_selection_panel.SetActive(false);
