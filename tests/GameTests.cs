@@ -13,7 +13,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void G1_the_chosen_level_is_built_its_enemies_spawned_and_play_starts()
+	public void The_chosen_level_is_built_its_enemies_spawned_and_play_starts()
 	{
 		load_level(1);
 		array_start_pos level = find("level1(Clone)").GetComponent<array_start_pos>();
@@ -78,7 +78,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void G2_items_are_used_when_owned_else_the_store_opens_and_goes_back()
+	public void Items_are_used_when_owned_else_the_store_opens_and_goes_back()
 	{
 		PlayerPrefs.SetInt("air_strike_count", 2);
 		PlayerPrefs.SetInt("medic_kit_count", 1);
@@ -112,7 +112,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void G3_pause_and_resume_and_the_mission_objective()
+	public void Pause_and_resume_and_the_mission_objective()
 	{
 		load_level(1);
 		press("ingame_gui mission_objective_ok_pressed");
@@ -142,7 +142,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void G4_a_won_level_pays_and_unlocks_a_lost_one_tells_why_in_the_chosen_language()
+	public void A_won_level_pays_and_unlocks_a_lost_one_tells_why_in_the_chosen_language()
 	{
 		PlayerPrefs.SetInt("levels_unlocked", 1);
 		load_level(1);
@@ -211,7 +211,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void G5_a_prisoner_level_runs_out_of_time_a_stealth_level_loses_on_a_shot_an_escape_spawns_once()
+	public void A_prisoner_level_runs_out_of_time_a_stealth_level_loses_on_a_shot_an_escape_spawns_once()
 	{
 		load_level(2);
 		Assert.Equal("01:29", text("time_remain_text"));
@@ -242,7 +242,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void G6_after_the_level_rate_share_rewards_links_and_the_way_out()
+	public void After_the_level_rate_share_rewards_links_and_the_way_out()
 	{
 		load_level(1);
 		press("ingame_gui game_is_ended true");

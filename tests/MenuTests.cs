@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests : Play
 {
 	[Fact]
-	public void M1_first_launch_seeds_the_settings_and_asks_the_language_later_ones_show_the_menu()
+	public void First_launch_seeds_the_settings_and_asks_the_language_later_ones_show_the_menu()
 	{
 		load("main_menu");
 		Assert.True(shown("languages_panel"));
@@ -29,7 +29,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M2_the_chosen_language_is_saved_shown_and_kept_and_can_be_chosen_again()
+	public void The_chosen_language_is_saved_shown_and_kept_and_can_be_chosen_again()
 	{
 		load("main_menu");
 		press("main_menu language_selection_panel 1");
@@ -47,7 +47,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M3_play_opens_the_missions_a_mission_its_levels_and_back_returns()
+	public void Play_opens_the_missions_a_mission_its_levels_and_back_returns()
 	{
 		load("main_menu");
 		press("main_menu play_btn_presssed");
@@ -87,7 +87,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M4_a_level_button_sets_the_level_of_its_mission_and_the_game_loads()
+	public void A_level_button_sets_the_level_of_its_mission_and_the_game_loads()
 	{
 		load("main_menu");
 		press("main_menu mission_btn_pressed 2");
@@ -101,7 +101,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M5_music_and_sound_switched_off_are_saved_applied_and_kept()
+	public void Music_and_sound_switched_off_are_saved_applied_and_kept()
 	{
 		load("main_menu");
 		press("main_menu setting_btn_pressed");
@@ -133,7 +133,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M6_exit_asks_for_a_rating_and_the_answers_rate_or_quit()
+	public void Exit_asks_for_a_rating_and_the_answers_rate_or_quit()
 	{
 		load("main_menu");
 		press("main_menu exit");
@@ -165,7 +165,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M7_store_opens_once_extras_share_and_removing_ads_is_refused_by_billing()
+	public void Store_opens_once_extras_share_and_removing_ads_is_refused_by_billing()
 	{
 		load("main_menu");
 		press("main_menu store_open");
